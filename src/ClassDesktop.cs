@@ -25,6 +25,7 @@ namespace WindowsFormsApplication2
                 // CreateSubKey opens the key, or creates it if it is absent.
                 RegistryKey key = Local.CreateSubKey(@"Control Panel\Desktop\");
                 key.SetValue("Wallpaper", strPath);
+                key.Close();
             }
         }
 
