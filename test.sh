@@ -25,5 +25,17 @@ out=$(LD_LIBRARY_PATH=$PWD/stubs csharp -r:bin/Debug/net48/WindowsFormsApplicati
 ! grep -q SystemParametersInfo <<<"$out" && ! grep -qs Wallpaper "$values"
 check $? "a missing file is not set as wallpaper"
 
+# A page without the image's marker sets no wallpaper.
+rm -rf "$HOME/.mono"
+exec 3< <(python3 -c 'import http.server as h
+class B(h.BaseHTTPRequestHandler):
+  def do_GET(s): s.send_response(200); s.end_headers(); s.wfile.write(b"<html><img src=/a.jpg>")
+s = h.HTTPServer(("127.0.0.1", 0), B); print(s.server_port, flush=True); s.serve_forever()')
+read -r port <&3
+http_proxy=http://127.0.0.1:$port LD_LIBRARY_PATH=$PWD/stubs mono bin/Debug/net48/WindowsFormsApplication2.exe 2>/dev/null
+kill $!
+! grep -qs Wallpaper "$values"
+check $? "a page without the image's marker sets no wallpaper"
+
 echo "$passed passed, $failed failed"
 [ "$failed" = 0 ]

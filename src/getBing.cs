@@ -11,8 +11,9 @@ namespace WindowsFormsApplication2
         public string GetBingImg()
         {
             string str = GetHtml("http://www.bing.com");
-            // The 12 skips the marker text itself, so the result starts at the image address. If
-            // the marker is absent, IndexOf gives -1 and this cuts from index 11.
+            if (!str.Contains("g_img={url:'"))
+                throw new WebException("The page names no image");
+            // The 12 skips the marker text itself, so the result starts at the image address.
             str = str.Substring(str.IndexOf("g_img={url:'") + 12);
             // Adding 4 keeps the ".jpg" extension. If no ".jpg" follows, the length is 3 and only
             // the first three characters remain.
