@@ -21,9 +21,8 @@ namespace WindowsFormsApplication2
                 // The path is set as wallpaper only when the file exists; otherwise nothing
                 // changes.
                 SystemParametersInfo(20, 0, strPath, 2);
-                RegistryKey Local = Registry.CurrentUser;
                 // CreateSubKey opens the key, or creates it if it is absent.
-                RegistryKey key = Local.CreateSubKey(@"Control Panel\Desktop\");
+                RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Control Panel\Desktop\");
                 key.SetValue("Wallpaper", strPath);
                 key.Close();
             }
